@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AdOnExit : MonoBehaviour {
+
+	public MenuManager menuManager;
+}
