@@ -1,0 +1,3 @@
+public enum MenuIndex {
+	atUpg_frm_Race, atGrg_frm_BossRace, atCust_frm_Grg, atCustomizeMenu, atCarUpgradeMenu
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ScrollCarEnv : MonoBehaviour {
+
+	public Material CarBody ;
+}

@@ -1,0 +1,3 @@
+public enum Submenus {
+	BossRace, StreetRace, RankingRace, MostWanted
+}
