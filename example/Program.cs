@@ -47,7 +47,7 @@ static void Click(string[] words)
 			from m in c.GetType().GetMethods() where m.Name == target[1] && m.GetParameters().Length == values.Length
 			select (c, m);
 		var (component, method) = calls.FirstOrDefault();
-		if (method == null) throw new ArgumentException("no object " + target[0] + " with a method " + target.Last() + " of " + values.Length + " arguments");
+		if (method == null) throw new ArgumentException("no public method " + words[0] + " of " + values.Length + " arguments");
 		method.Invoke(component, method.GetParameters().Select((p, i) => p.ParameterType == typeof(GameObject)
 			? Named(values[i]) : Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
 	}
