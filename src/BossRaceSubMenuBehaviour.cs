@@ -42,7 +42,7 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		carsmanager.Dis_Cars ();
 		switch(submenus)
 		{
-		case 0 : 
+		case Submenus.BossRace : 
 			MyBossSpecifications lvl = MyLevel_Details[PlayerLevel-1];  
 			OponentName.text = lvl.OponentsName[CurrentOponent];
 			RideName.text = string.Empty+lvl.OponentsRideName[CurrentOponent]; RideLevel.text = string.Empty+lvl.OponentRidelvl[CurrentOponent];
