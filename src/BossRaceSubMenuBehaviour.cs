@@ -43,13 +43,12 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		switch(submenus)
 		{
 		case Submenus.BossRace : 
-			MyBossSpecifications lvl = MyLevel_Details[PlayerLevel-1];  
-			OponentName.text = lvl.OponentsName[CurrentOponent];
-			RideName.text = string.Empty+lvl.OponentsRideName[CurrentOponent]; RideLevel.text = string.Empty+lvl.OponentRidelvl[CurrentOponent];
-			Age.text = string.Empty+lvl.OponentsAge[CurrentOponent]; Profession.text = string.Empty+lvl.OponentsProfession[CurrentOponent];
-			DriveStyle.text = string.Empty+lvl.OponentsDriveStyle[CurrentOponent]; 
-			Strength.text = string.Empty+lvl.OponentsStrenght[CurrentOponent] ;
-			RideScore.text = string.Empty+ lvl.RaceReward[CurrentOponent];
+			OponentName.text = level.OponentsName[CurrentOponent];
+			RideName.text = string.Empty+level.OponentsRideName[CurrentOponent]; RideLevel.text = string.Empty+level.OponentRidelvl[CurrentOponent];
+			Age.text = string.Empty+level.OponentsAge[CurrentOponent]; Profession.text = string.Empty+level.OponentsProfession[CurrentOponent];
+			DriveStyle.text = string.Empty+level.OponentsDriveStyle[CurrentOponent]; 
+			Strength.text = string.Empty+level.OponentsStrenght[CurrentOponent] ;
+			RideScore.text = string.Empty+ level.RaceReward[CurrentOponent];
 			// deactivating all hurdle/difficulty symbols
 			_0_lvl_hurdle.SetActive(false);_1_lvl_hurdle.SetActive(false);
 			_2_lvl_hurdle.SetActive(false);_3_lvl_hurdle.SetActive(false);
@@ -88,8 +87,7 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		MissionManager.isWin = win ;
 		CarSpecs c2 = carsmanager.cars_specs [carsmanager.C_CarID];
 		MissionManager.NitroStage = c2.Turbo_Stage ;
-		int vind = c2.CurrentVinylIndex;
-		MissionManager.VinylReward = c2.RewardMoney[vind];
+		MissionManager.VinylReward = c2.RewardMoney[c2.CurrentVinylIndex];
 		
 		menumanager.TopBar.SetActive (false);
 		menumanager.Menues.SetActive(false);
@@ -233,10 +231,9 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		} else {
 			MissionManager.RaceReward = 1525;
 		}
-		int n = c.CurrentVinylIndex;
 		
 		// CurrentVinylIndex must be a valid index into RewardMoney.
-		MissionManager.VinylReward = c.RewardMoney[n];
+		MissionManager.VinylReward = c.RewardMoney[c.CurrentVinylIndex];
 	}
 	public void PlayRankingRace()
 	{
@@ -276,9 +273,8 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		} else {
 			MissionManager.RaceReward = 1525;
 		}
-		int n = c.CurrentVinylIndex;
 		
-		MissionManager.VinylReward = c.RewardMoney[n];
+		MissionManager.VinylReward = c.RewardMoney[c.CurrentVinylIndex];
 	}
 	public void PlayMostWanted()
 	{
@@ -318,9 +314,8 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		} else {
 			MissionManager.RaceReward = 1525;
 		}
-		int n = c.CurrentVinylIndex;
 		
-		MissionManager.VinylReward = c.RewardMoney[n];
+		MissionManager.VinylReward = c.RewardMoney[c.CurrentVinylIndex];
 	}
 
 	[Header("Change Car PopUp")]
@@ -351,8 +346,7 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		MissionManager.isWin = isWin ;
 		CarSpecs c2 = carsmanager.cars_specs [carsmanager.C_CarID];
 		MissionManager.NitroStage = c2.Turbo_Stage ;
-		int vind = c2.CurrentVinylIndex;
-		MissionManager.VinylReward = c2.RewardMoney[vind];
+		MissionManager.VinylReward = c2.RewardMoney[c2.CurrentVinylIndex];
 		
 		menumanager.TopBar.SetActive (false);
 		menumanager.Menues.SetActive(false);
