@@ -85,9 +85,9 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		MissionManager.EnemyCarScore = level.OponentRidelvl[CurrentOponent]  ;
 		MissionManager.RaceReward = level.RaceReward[CurrentOponent];
 		MissionManager.isWin = win ;
-		CarSpecs c2 = carsmanager.cars_specs [carsmanager.C_CarID];
-		MissionManager.NitroStage = c2.Turbo_Stage ;
-		MissionManager.VinylReward = c2.RewardMoney[c2.CurrentVinylIndex];
+		CarSpecs c = carsmanager.cars_specs [carsmanager.C_CarID];
+		MissionManager.NitroStage = c.Turbo_Stage ;
+		MissionManager.VinylReward = c.RewardMoney[c.CurrentVinylIndex];
 		
 		menumanager.TopBar.SetActive (false);
 		menumanager.Menues.SetActive(false);
@@ -205,13 +205,13 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		}
 		// Unity's integer Random.Range excludes its upper bound. For a score of 20, the enemy
 		// score falls between 10 and 29.
-		int temp = Random.Range(carsmanager.C_CarScore-10,carsmanager.C_CarScore+10);            
-		MissionManager.EnemyCarScore = temp;
+		int enemyScore = Random.Range(carsmanager.C_CarScore-10,carsmanager.C_CarScore+10);            
+		MissionManager.EnemyCarScore = enemyScore;
 		// The value runs from 1 to 10, and 3 of those 10 values lose, so the player wins about 70%
 		// of the time.
-		int temp2 =  Random.Range(1,11);
+		int winRoll =  Random.Range(1,11);
 		
-		if(temp2 != 3 && temp2 != 5 && temp2 != 7)
+		if(winRoll != 3 && winRoll != 5 && winRoll != 7)
 		{
 			isWin = true ;
 		}
@@ -226,7 +226,7 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 
 		// The higher reward applies when the enemy is more than 5 above the player. For example,
 		// player 20 and enemy 26 give 1625, while enemy 25 gives 1525.
-		if (carsmanager.C_CarScore < temp - 5) {
+		if (carsmanager.C_CarScore < enemyScore - 5) {
 			MissionManager.RaceReward = 1625;
 		} else {
 			MissionManager.RaceReward = 1525;
@@ -251,11 +251,11 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 			MissionManager.EnemyCarScore = Random.Range (10,15);
 			break;
 		}
-		int temp = Random.Range(carsmanager.C_CarScore-10,carsmanager.C_CarScore+10);            
-		MissionManager.EnemyCarScore = temp;
-		int temp2 =  Random.Range(1,11);
+		int enemyScore = Random.Range(carsmanager.C_CarScore-10,carsmanager.C_CarScore+10);            
+		MissionManager.EnemyCarScore = enemyScore;
+		int winRoll =  Random.Range(1,11);
 		
-		if(temp2 != 3 && temp2 != 5 && temp2 != 7)
+		if(winRoll != 3 && winRoll != 5 && winRoll != 7)
 		{
 			isWin = true ;
 		}
@@ -268,7 +268,7 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		CarSpecs c = carsmanager.cars_specs [carsmanager.C_CarID];
 		MissionManager.NitroStage = c.Turbo_Stage ;
 		
-		if (carsmanager.C_CarScore < temp - 5) {
+		if (carsmanager.C_CarScore < enemyScore - 5) {
 			MissionManager.RaceReward = 1625;
 		} else {
 			MissionManager.RaceReward = 1525;
@@ -292,11 +292,11 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 			MissionManager.EnemyCarScore = Random.Range (10,15);
 			break;
 		}
-		int temp = Random.Range(carsmanager.C_CarScore-10,carsmanager.C_CarScore+10);            
-		MissionManager.EnemyCarScore = temp;
-		int temp2 =  Random.Range(1,11);
+		int enemyScore = Random.Range(carsmanager.C_CarScore-10,carsmanager.C_CarScore+10);            
+		MissionManager.EnemyCarScore = enemyScore;
+		int winRoll =  Random.Range(1,11);
 		
-		if(temp2 != 3 && temp2 != 5 && temp2 != 7)
+		if(winRoll != 3 && winRoll != 5 && winRoll != 7)
 		{
 			isWin = true ;
 		}
@@ -309,7 +309,7 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		CarSpecs c = carsmanager.cars_specs [carsmanager.C_CarID];
 		MissionManager.NitroStage = c.Turbo_Stage ;
 		
-		if (carsmanager.C_CarScore < temp - 5) {
+		if (carsmanager.C_CarScore < enemyScore - 5) {
 			MissionManager.RaceReward = 1625;
 		} else {
 			MissionManager.RaceReward = 1525;
@@ -344,9 +344,9 @@ public class BossRaceSubMenuBehaviour : MonoBehaviour {
 		MissionManager.RaceReward = level.RaceReward[CurrentOponent];
 		isWin = false ;
 		MissionManager.isWin = isWin ;
-		CarSpecs c2 = carsmanager.cars_specs [carsmanager.C_CarID];
-		MissionManager.NitroStage = c2.Turbo_Stage ;
-		MissionManager.VinylReward = c2.RewardMoney[c2.CurrentVinylIndex];
+		CarSpecs c = carsmanager.cars_specs [carsmanager.C_CarID];
+		MissionManager.NitroStage = c.Turbo_Stage ;
+		MissionManager.VinylReward = c.RewardMoney[c.CurrentVinylIndex];
 		
 		menumanager.TopBar.SetActive (false);
 		menumanager.Menues.SetActive(false);
