@@ -96,20 +96,18 @@ public class GarageMenu : MonoBehaviour {
 	/// </summary>
 	public void ShowCarVisuals(int ID)
 	{
-		int k =  carmanager.cars_specs[ID].CurrentVinylIndex;
-		int num  = carmanager.cars_specs[ID].VinylsColorID [k];
-		Color c = Colors[num];
+		int vinylIndex =  carmanager.cars_specs[ID].CurrentVinylIndex;
+		Color vinylColor = Colors[carmanager.cars_specs[ID].VinylsColorID [vinylIndex]];
 
-		int num2 = carmanager.cars_specs[ID].CarColorID;
-		carmanager.cars_specs[ID].mymaterial.color  = Colors[num2];
+		carmanager.cars_specs[ID].mymaterial.color  = Colors[carmanager.cars_specs[ID].CarColorID];
 
-		if (k == 0) {
+		if (vinylIndex == 0) {
 			carmanager.cars_specs [ID].mymaterial.SetFloat ("_decalPower", 0);
 		} else {
 			carmanager.cars_specs [ID].mymaterial.SetFloat ("_decalPower", 1);
-			carmanager.cars_specs [ID].mymaterial.SetColor ("_DecalColor", Colors[carmanager.cars_specs [ID].VinylsColorID [k]]);
+			carmanager.cars_specs [ID].mymaterial.SetColor ("_DecalColor", vinylColor);
 		}
-		carmanager.cars_specs[ID].ShowTempTexture (carmanager.cars_specs [ID].myTextures [k]);
+		carmanager.cars_specs[ID].ShowTempTexture (carmanager.cars_specs [ID].myTextures [vinylIndex]);
 	}
 	/// <summary>
 	/// Searches forward and wraps from the last car to index 0. At least one car must be purchased,
@@ -117,19 +115,19 @@ public class GarageMenu : MonoBehaviour {
 	/// </summary>
 	public void NextCar()
 	{
-		int templevel = OnscreenCarId + 1;
+		int candidateId = OnscreenCarId + 1;
 		while (! carfound) {
-			if(templevel == carmanager.cars_specs.Length)
-				templevel = 0;
+			if(candidateId == carmanager.cars_specs.Length)
+				candidateId = 0;
 
-			if(carmanager.cars_specs[templevel].isPurchased)
+			if(carmanager.cars_specs[candidateId].isPurchased)
 			{
-				OnscreenCarId = templevel;
-				// The loop ends at the bottom of this pass, after templevel has already been moved
+				OnscreenCarId = candidateId;
+				// The loop ends at the bottom of this pass, after candidateId has already been moved
 				// past the found car.
 				carfound = true;								// loop will end immediately
 			}
-			templevel ++;	// next car to find wether purchased or not
+			candidateId ++;	// next car to find wether purchased or not
 		}
 		if (carfound) {
 
@@ -149,17 +147,17 @@ public class GarageMenu : MonoBehaviour {
 	/// </summary>
 	public void PrevCar()
 	{
-		int templevel = OnscreenCarId - 1;
+		int candidateId = OnscreenCarId - 1;
 		while (! carfound) {
-			if(templevel < 0)
-				templevel = carmanager.cars_specs.Length -1 ;
+			if(candidateId < 0)
+				candidateId = carmanager.cars_specs.Length -1 ;
 
-			if(carmanager.cars_specs[templevel].isPurchased)
+			if(carmanager.cars_specs[candidateId].isPurchased)
 			{
-				OnscreenCarId = templevel;
+				OnscreenCarId = candidateId;
 				carfound = true;								// loop will end immediately
 			}
-			templevel --;
+			candidateId --;
 		}
 		if (carfound) {
 
